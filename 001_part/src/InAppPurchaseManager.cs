@@ -156,7 +156,7 @@ public class InAppPurchaseManager : MonoBehaviour
 			PlayerPrefs.SetInt("TotalMoney",PlayerPrefs.GetInt ("TotalMoney")+300000);
 			break;
 		case "com.daldalor.trainsimulatorfree.unlockalllevels":
-			PlayerPrefs.SetInt("LevelsUnlocked",15);			
+			PlayerPrefs.SetInt("LevelsUnlocked",20);			
 			break;	  
 		case "com.daldalor.trainsimulatorfree.unlockalltrains":
 			for(int a=2;a<=6;a++)

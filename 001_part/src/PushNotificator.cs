@@ -101,6 +101,7 @@ public class PushNotificator : MonoBehaviour {
 	
 	public static  void  ClearLocalNotifications()
 	{
+		LocalNotification.CancelAllNotifications();
 	}
 	
 	
@@ -113,7 +114,8 @@ public class PushNotificator : MonoBehaviour {
 		{
 			wklyNotificationID=PlayerPrefs.GetInt("wklyNotificationID");
 		}
-		PlayerPrefs.GetInt("wklyNotificationID",wklyNotificationID);
+		wklyNotificationID=LocalNotification.SendNotification(seconds,localNotifList[rnd]);
+		PlayerPrefs.SetInt("wklyNotificationID",wklyNotificationID);
 		
 	}
 	

@@ -1,0 +1,5 @@
+public class GlobalVariables
+{
+	public static string sTotalCoinsAvaliable = "Coins";
+	public static string sTrainsUnlockedString = "TrainsUnlocked";
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class TitleMenu : MonoBehaviour
+{
+	public GameObject Menu;
+
+	void ShowMenu()
+	{
+		Menu.SetActive(true);
+	}
+}
