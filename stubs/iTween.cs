@@ -7,7 +7,6 @@ public class iTween : MonoBehaviour
 {
 	public enum EaseType
 	{
-		linear,
 		easeOutSine
 	}
 
