@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GameConfigs2015 : MonoBehaviour
 {
-	public delegate void TesterIam(bool iam);
+	public delegate void TesterIam(bool isTester);
 	public static event TesterIam TesterEventIm;
 
 	public bool Tester;

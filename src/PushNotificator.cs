@@ -20,15 +20,15 @@ public class PushNotificator : MonoBehaviour {
 	
     private void Start()
     {
-		OneSignal.Init("YOUR_ONESIGNAL_APP_ID","YOUR_GOOGLE_PROJECT_NUMBER",new OneSignal.NotificationReceived(HandleNotification));
+		OneSignal.Init("YOUR_ONESIGNAL_APP_ID","YOUR_GOOGLE_PROJECT_NUMBER",HandleNotification);
         OneSignal.EnableVibrate(false);
 		OneSignal.EnableInAppAlertNotification(false);
-		GameConfigs2015.TesterEventIm += new GameConfigs2015.TesterIam(imtester);
+		GameConfigs2015.TesterEventIm += HandleTester;
     }
 	
-	private void imtester(bool iam)
+	private void HandleTester(bool isTester)
 	{
-		if(iam)
+		if(isTester)
 		{
 			Debug.Log ("I'm tester..");
 			setPushTag("testertimuz","1");
@@ -49,22 +49,21 @@ public class PushNotificator : MonoBehaviour {
         {
 			if(additionalData.ContainsKey("coins"))
 			{
-				int coins123=int.Parse (additionalData["coins"].ToString());
-				int totalCoinsss=   PlayerPrefs.GetInt(GlobalVariables.sTotalCoinsAvaliable);
-				totalCoinsss=totalCoinsss+coins123;
-				PlayerPrefs.SetInt(GlobalVariables.sTotalCoinsAvaliable,totalCoinsss);
+				int coins=int.Parse (additionalData["coins"].ToString());
+				int totalCoins=   PlayerPrefs.GetInt(GlobalVariables.sTotalCoinsAvaliable);
+				totalCoins=totalCoins+coins;
+				PlayerPrefs.SetInt(GlobalVariables.sTotalCoinsAvaliable,totalCoins);
 				gameConfigs.mee.jarToast(additionalData["coins"].ToString()+" Coins added successfully..");
 			}	
 			
 			if(additionalData.ContainsKey("train"))
 			{
-				int numm=int.Parse (additionalData["train"].ToString());
-			 	string replaced=PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString,"1000000000").Remove(numm,1);
-				string replacedd= replaced.Insert(numm,"1");
+				int train=int.Parse (additionalData["train"].ToString());
+			 	string trains=PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString,"1000000000").Remove(train,1);
+				string unlocked= trains.Insert(train,"1");
 			
-				PlayerPrefs.SetString(GlobalVariables.sTrainsUnlockedString,replacedd);
-				string ss=PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString);
-				Debug.Log("trains push data "+ss);
+				PlayerPrefs.SetString(GlobalVariables.sTrainsUnlockedString,unlocked);
+				Debug.Log("trains push data "+PlayerPrefs.GetString(GlobalVariables.sTrainsUnlockedString));
 				
 			}
 			
@@ -79,10 +78,10 @@ public class PushNotificator : MonoBehaviour {
 	
 	
 	
-	public static void setPushTag(string keyyy,string valuee)
+	public static void setPushTag(string key,string value)
 	{
 
-		OneSignal.SendTag(keyyy,valuee);
+		OneSignal.SendTag(key,value);
 	}
 	
 	
@@ -94,7 +93,7 @@ public class PushNotificator : MonoBehaviour {
 	
 		for(int a=1;a<6;a++)
 			{
-					ShowwklylNotification(a*3*24*60*60);
+					ShowWeeklyNotification(a*3*24*60*60);
 			}
 		
 	}
@@ -105,7 +104,7 @@ public class PushNotificator : MonoBehaviour {
 	}
 	
 	
-	public static  void  ShowwklylNotification(int seconds)
+	public static  void  ShowWeeklyNotification(int seconds)
 	{
 		int rnd=UnityEngine.Random.Range(0, localNotifList.Length);
 		Debug.Log ("----wklyNotification rnd::"+rnd);
