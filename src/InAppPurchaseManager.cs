@@ -122,11 +122,11 @@ public class InAppPurchaseManager : MonoBehaviour
 	        GoogleIAB.consumeProduct( purchase.productId );
 		}
 
-	     foreach (GoogleSkuInfo purchase in skus ) 
+	     foreach (GoogleSkuInfo sku in skus ) 
 	    {
-			PlayerPrefs.SetString(purchase.productId,purchase.price);
+			PlayerPrefs.SetString(sku.productId,sku.price);
 			
-			 Debug.Log("-- Found items prices " + PlayerPrefs.GetString(purchase.productId)+" "+purchase.productId);
+			 Debug.Log("-- Found items prices " + PlayerPrefs.GetString(sku.productId)+" "+sku.productId);
 			
 	    }
 
